@@ -87,6 +87,9 @@ public class GameWin : MonoBehaviour {
 		retryBtn = GameObject.Find("RetryBtn").guiTexture;
 		// Not square: on a 1280-wide screen this is about 150 pixels wide by 122 high.
 		retryBtn.pixelInset = new Rect(0,0,Screen.width/8.5f,Screen.width/10.5f);
+		
+		nextLevelBtn = GameObject.Find("NextLevelBtn").guiTexture;
+		fbBtn = GameObject.Find("FbBtn").guiTexture;
 	
 		
 		// Fade and scale share the same 0.1s delay and 0.8s time, so they run together.

@@ -74,6 +74,7 @@ public class MissionSelectPage1 : MonoBehaviour {
 					if(hit.transform.name=="level"+i)
 					if(i <= PlayerPrefs.GetInt(GameEnums.TotalUnlockedMissions))
 					{
+						Status.currentlevel = i;
 						Loading.levelName = "level" + i;
 						Application.LoadLevel("Loading");
 					}
