@@ -18,6 +18,7 @@ public class JobTests {
 	public JobTests() {
 		PlayerPrefs.DeleteAll();
 		GoogleIAB.owned.Clear();
+		Application.requestedLevel = null;
 		Status.currentlevel = 1;
 		Status.zombieCount = Status.levelScore = Status.totalScore = Status.pointsScore = Status.bonus = Status.headShotsScore = 0;
 		Screen.width = 1280;
@@ -41,9 +42,13 @@ public class JobTests {
 		return GUI.labels.Select(l => l.text).ToArray();
 	}
 
-	static void Frames(int count) {
-		for (int i = 0; i < count; i++)
+	/// <summary>The frame that starts the wait and 39 more (1.95 s) load nothing; the run after them loads the scene.</summary>
+	static void AssertLoadsTwoSecondsLater(string scene) {
+		for (int i = 0; i < 40; i++)
 			Engine.Frame(0.05f);
+		Assert.Null(Application.requestedLevel);
+		Host.Run();
+		Assert.Equal(scene, Host.scene);
 	}
 
 	[Fact]
@@ -89,10 +94,7 @@ public class JobTests {
 	public void LoadingLoadsItsSceneTwoSecondsAfterOpening() {
 		Loading.levelName = "level2";
 		Host.Load("Loading");
-		Frames(40);
-		Assert.Null(Application.requestedLevel);
-		Host.Run();
-		Assert.Equal("level2", Host.scene);
+		AssertLoadsTwoSecondsLater("level2");
 	}
 
 	[Fact]
@@ -127,10 +129,7 @@ public class JobTests {
 		Host.Kill();
 		Assert.Equal("level1", Host.scene);
 		Status.zombieCount++;
-		Frames(40);
-		Assert.Null(Application.requestedLevel);
-		Host.Run();
-		Assert.Equal("LevelCompletePage", Host.scene);
+		AssertLoadsTwoSecondsLater("LevelCompletePage");
 	}
 
 	[Fact]
