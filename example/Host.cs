@@ -53,8 +53,9 @@ public static class Host {
 		Console.WriteLine("scene " + scene);
 		for (int i = 0; i < found.objects.Length; i++) {
 			GameObject o = Place(found.objects[i], i + 1, 100);
+			// GameWin leaves NextLevelBtn's inset to the scene; it sits right of RetryBtn, which it would lie under.
 			if (found.script == typeof(GameWin))
-				o.AddComponent<GUITexture>().pixelInset = new Rect(0, 0, 64, 32);
+				o.AddComponent<GUITexture>().pixelInset = new Rect(o.name == "NextLevelBtn" ? Screen.width / 8 : 0, 0, 64, 32);
 		}
 		if (found.script == typeof(MissionSelectPage1))
 			for (int i = 1; i <= 12; i++) {

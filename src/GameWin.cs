@@ -101,20 +101,20 @@ public class GameWin : MonoBehaviour {
 		
 		// The delays stagger the entrance: title at 0.5s, panels and next at 0.8s, retry at 0.9s,
 		// home at 1.0s, more games at 1.1s.
-		iTween.MoveTo(charactor.gameObject,iTween.Hash("x",_charactorPos.x,"y",_charactorPos.y,"time",0.4,"delay",0.8,"esetype","easeOutQuint"));
-		iTween.MoveTo(scoreTexts.gameObject,iTween.Hash("x",_scoreTextsPos.x,"y",_scoreTextsPos.y,"time",0.4,"delay",0.8,"esetype","easeOutQuint"));
-		iTween.MoveTo(innerBg.gameObject,iTween.Hash("x",_innerBgPos.x,"y",_innerBgPos.y,"time",0.4,"delay",0.8,"esetype","easeOutQuint"));
-		iTween.MoveTo(title.gameObject,iTween.Hash("x",_titlePos.x,"y",_titlePos.y,"time",0.4,"delay",0.5,"esetype","easeOutQuint"));
+		iTween.MoveTo(charactor.gameObject,iTween.Hash("x",_charactorPos.x,"y",_charactorPos.y,"time",0.4,"delay",0.8,"easetype","easeOutQuint"));
+		iTween.MoveTo(scoreTexts.gameObject,iTween.Hash("x",_scoreTextsPos.x,"y",_scoreTextsPos.y,"time",0.4,"delay",0.8,"easetype","easeOutQuint"));
+		iTween.MoveTo(innerBg.gameObject,iTween.Hash("x",_innerBgPos.x,"y",_innerBgPos.y,"time",0.4,"delay",0.8,"easetype","easeOutQuint"));
+		iTween.MoveTo(title.gameObject,iTween.Hash("x",_titlePos.x,"y",_titlePos.y,"time",0.4,"delay",0.5,"easetype","easeOutQuint"));
 		
-		iTween.MoveTo(homeBtn.gameObject,iTween.Hash("x",_homePos.x,"y",_homePos.y,"time",0.4,"delay",1,"esetype","easeOutQuint"));
-		iTween.MoveTo(moregameBtn.gameObject,iTween.Hash("x",_morePos.x,"y",_morePos.y,"time",0.4,"delay",1.1,"esetype","easeOutQuint"));
-		iTween.MoveTo(retryBtn.gameObject,iTween.Hash("x",_retryPos.x,"y",_retryPos.y,"time",0.4,"delay",0.9,"esetype","easeOutQuint"));
-		iTween.MoveTo(nextLevelBtn.gameObject,iTween.Hash("x",_nextBtnPos.x,"y",_nextBtnPos.y,"time",0.5,"delay",0.8,"esetype","easeOutQuint","onComplete","animDone","onCompleteTarget",this.gameObject));
+		iTween.MoveTo(homeBtn.gameObject,iTween.Hash("x",_homePos.x,"y",_homePos.y,"time",0.4,"delay",1,"easetype","easeOutQuint"));
+		iTween.MoveTo(moregameBtn.gameObject,iTween.Hash("x",_morePos.x,"y",_morePos.y,"time",0.4,"delay",1.1,"easetype","easeOutQuint"));
+		iTween.MoveTo(retryBtn.gameObject,iTween.Hash("x",_retryPos.x,"y",_retryPos.y,"time",0.4,"delay",0.9,"easetype","easeOutQuint"));
+		iTween.MoveTo(nextLevelBtn.gameObject,iTween.Hash("x",_nextBtnPos.x,"y",_nextBtnPos.y,"time",0.5,"delay",0.8,"easetype","easeOutQuint","onComplete","animDone","onCompleteTarget",this.gameObject));
 		
 		
 			
-		// Advancing the level here means the next and retry buttons below build their scene names
-		// from the new number.
+		// Advancing the level here means the next button below builds its scene name from the new
+		// number; retry steps back to the level just won.
 		Status.currentlevel++;
 		print(Status.currentlevel);
 		// The stored unlock count only ever grows, so replaying an early level never locks later
@@ -149,6 +149,7 @@ public class GameWin : MonoBehaviour {
 			Application.LoadLevel("Loading");
 		}
 		if ( retryBtn.GetScreenRect().Contains(position)){
+			Status.currentlevel--;
 			Application.LoadLevel("level" +Status.currentlevel);
 		}
 		if ( homeBtn.GetScreenRect().Contains(position)){ 

@@ -22,12 +22,12 @@ public class LevelCompletPage : MonoBehaviour {
 		// FadeFrom and MoveFrom animate from the given value back to the pose set in the scene, so
 		// scene placement is the final layout.
 		iTween.FadeFrom(_LCBg.gameObject,iTween.Hash("alpha",0,"time",1.000f,"delay",0.1,"easetype","easeIn"));
-		iTween.MoveFrom(_title.gameObject,iTween.Hash("y",10,"time",1,"delay",0.1,"esetype","easeIn"));
+		iTween.MoveFrom(_title.gameObject,iTween.Hash("y",10,"time",1,"delay",0.1,"easetype","easeIn"));
 		
-		iTween.MoveFrom(_nextBtn.gameObject,iTween.Hash("x",10,"time",1,"delay",0.1,"esetype","easeIn"));
-		iTween.MoveFrom(_moregames.gameObject,iTween.Hash("y",-10,"time",1,"delay",0.7,"esetype","easeIn"));
-		iTween.MoveFrom(_homeBtn.gameObject,iTween.Hash("y",-10,"time",1,"delay",0.7,"esetype","easeIn"));
-		iTween.MoveFrom(_shareBtn.gameObject,iTween.Hash("x",10,"time",1,"delay",0.8,"esetype","easeIn"));
+		iTween.MoveFrom(_nextBtn.gameObject,iTween.Hash("x",10,"time",1,"delay",0.1,"easetype","easeIn"));
+		iTween.MoveFrom(_moregames.gameObject,iTween.Hash("y",-10,"time",1,"delay",0.7,"easetype","easeIn"));
+		iTween.MoveFrom(_homeBtn.gameObject,iTween.Hash("y",-10,"time",1,"delay",0.7,"easetype","easeIn"));
+		iTween.MoveFrom(_shareBtn.gameObject,iTween.Hash("x",10,"time",1,"delay",0.8,"easetype","easeIn"));
 		print(Status.pointsScore + " : StatuspointsScore");
 		// Advances the level and then records the unlock, so the upgrade page and the loads after
 		// it see the next level.

@@ -17,10 +17,10 @@ public class LevelFailPage : MonoBehaviour {
 		// An ad is requested every time this screen opens.
 		PromiseAdsManager.Instance.ShowAd(GameState.LEVEL_FAIL); 
 		iTween.FadeFrom(_LFBg.gameObject,iTween.Hash("alpha",0,"time",1.000f,"delay",0.1,"easetype","easeIn"));
-		iTween.MoveFrom(_title.gameObject,iTween.Hash("y",10f,"time",1,"delay",0.3,"esetype","easeIn"));
-		iTween.MoveFrom(_retryBtn.gameObject,iTween.Hash("x",10f,"time",1,"delay",0.5,"esetype","easeIn"));
-		iTween.MoveFrom(_moregames.gameObject,iTween.Hash("y",-10,"time",1,"delay",0.7,"esetype","easeIn"));
-		iTween.MoveFrom(_homeBtn.gameObject,iTween.Hash("y",-10,"time",1,"delay",0.8,"esetype","easeIn"));
+		iTween.MoveFrom(_title.gameObject,iTween.Hash("y",10f,"time",1,"delay",0.3,"easetype","easeIn"));
+		iTween.MoveFrom(_retryBtn.gameObject,iTween.Hash("x",10f,"time",1,"delay",0.5,"easetype","easeIn"));
+		iTween.MoveFrom(_moregames.gameObject,iTween.Hash("y",-10,"time",1,"delay",0.7,"easetype","easeIn"));
+		iTween.MoveFrom(_homeBtn.gameObject,iTween.Hash("y",-10,"time",1,"delay",0.8,"easetype","easeIn"));
 	
 	}
 	

@@ -26,9 +26,9 @@ public class MenuPage : MonoBehaviour {
 		iTween.FadeFrom(_menuBg.gameObject,iTween.Hash("alpha",0,"time",1,"delay",0.1,"easetype","easeOutQuint"));
 		iTween.FadeFrom(_playBtn.gameObject,iTween.Hash("alpha",0,"time",1,"delay",1.2,"easetype","easeOutQuint"));
 		
-		iTween.MoveTo(_moregames.gameObject, iTween.Hash("y",-3.25,"time",1,"delay",0.5,"esetype","easeIn"));
-		iTween.MoveTo(_storebtn.gameObject, iTween.Hash("y",-3.25,"time",1,"delay",0.7,"esetype","easeIn"));
-		iTween.MoveTo(_settingBtn.gameObject, iTween.Hash("y",-3.25,"time",1,"delay",0.6,"esetype","easeIn"));
+		iTween.MoveTo(_moregames.gameObject, iTween.Hash("y",-3.25,"time",1,"delay",0.5,"easetype","easeIn"));
+		iTween.MoveTo(_storebtn.gameObject, iTween.Hash("y",-3.25,"time",1,"delay",0.7,"easetype","easeIn"));
+		iTween.MoveTo(_settingBtn.gameObject, iTween.Hash("y",-3.25,"time",1,"delay",0.6,"easetype","easeIn"));
 	
 		// On first run, mission 1 is unlocked. Other screens read this key with GetInt, which
 		// returns 0 when the key is missing.

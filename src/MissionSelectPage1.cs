@@ -67,9 +67,9 @@ public class MissionSelectPage1 : MonoBehaviour {
         	RaycastHit hit;
          	if (Physics.Raycast (ray, out hit)) 
 			{
-				// Only objects named level1 to level10 respond to taps, and only when the level
-				// number is within the unlocked count.
-				for(int i=1;i<=10;i++)
+				// Objects named level1 to level12 respond to taps, only when the level number is
+				// within the unlocked count.
+				for(int i=1;i<=totalMissions;i++)
 				{
 					if(hit.transform.name=="level"+i)
 					if(i <= PlayerPrefs.GetInt(GameEnums.TotalUnlockedMissions))

@@ -18,10 +18,10 @@ public class SettingPage : MonoBehaviour {
 	void Start () {
 		// No easetype is given, so iTween's default easing applies.
 		iTween.FadeFrom(_logoBg.gameObject,iTween.Hash("alpha",0,"time",0.8f,"delay",0.1));
-		iTween.MoveFrom(_title.gameObject,iTween.Hash("y",10,"time",1,"delay",0.1,"esetype","easeIn"));
-		iTween.MoveFrom(_moregames.gameObject,iTween.Hash("y",-10,"time",1,"delay",0.4,"esetype","easeIn"));
-		iTween.MoveFrom(_homebtn.gameObject,iTween.Hash("y",-10,"time",1,"delay",0.4,"esetype","easeIn"));
-		iTween.MoveFrom(_soundBtn.gameObject,iTween.Hash("y",-10,"time",1,"delay",0.6,"esetype","easeIn"));
+		iTween.MoveFrom(_title.gameObject,iTween.Hash("y",10,"time",1,"delay",0.1,"easetype","easeIn"));
+		iTween.MoveFrom(_moregames.gameObject,iTween.Hash("y",-10,"time",1,"delay",0.4,"easetype","easeIn"));
+		iTween.MoveFrom(_homebtn.gameObject,iTween.Hash("y",-10,"time",1,"delay",0.4,"easetype","easeIn"));
+		iTween.MoveFrom(_soundBtn.gameObject,iTween.Hash("y",-10,"time",1,"delay",0.6,"easetype","easeIn"));
 		
 	}		
 	

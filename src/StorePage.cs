@@ -18,9 +18,9 @@ public class StorePage : MonoBehaviour {
 	{
 		iTween.FadeFrom(_storeBg.gameObject,iTween.Hash("alpha",0,"time",1f,"delay",0.1,"easetype","easeIn"));
 		iTween.MoveFrom(_title.gameObject, iTween.Hash("y",10f,"time",0.3f,"delay",0.2,"easetype","easeIn"));
-		iTween.MoveFrom(_storebtns.gameObject, iTween.Hash("x",15,"time",1,"delay",0.3,"esetype","easeIn"));
-		iTween.MoveTo(_homeBtn.gameObject, iTween.Hash("y",-2.8,"time",1,"delay",0.7,"esetype","easeIn"));
-		iTween.MoveTo(_moregames.gameObject, iTween.Hash("y",-2.8,"time",1,"delay", 0.8,"esetype","easeIn"));
+		iTween.MoveFrom(_storebtns.gameObject, iTween.Hash("x",15,"time",1,"delay",0.3,"easetype","easeIn"));
+		iTween.MoveTo(_homeBtn.gameObject, iTween.Hash("y",-2.8,"time",1,"delay",0.7,"easetype","easeIn"));
+		iTween.MoveTo(_moregames.gameObject, iTween.Hash("y",-2.8,"time",1,"delay", 0.8,"easetype","easeIn"));
 		
 		checkLocks();
         string base64EncodedPublicKey = "YOUR_GOOGLE_PLAY_PUBLIC_KEY";

@@ -88,6 +88,12 @@ public class JobTests {
 		Host.Tap("level2");
 		Assert.Equal("Loading level2", Scenes());
 		Assert.Equal(2, Status.currentlevel);
+
+		PlayerPrefs.SetInt(GameEnums.TotalUnlockedMissions, 12);
+		Open("UpgradePage");
+		Scenes();
+		Host.Tap("level12");
+		Assert.Equal("Loading level12", Scenes());
 	}
 
 	[Fact]
@@ -163,7 +169,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void LevelEndBoardScalesToTheScreenAdvancesAndGoesHome() {
+	public void LevelEndBoardScalesToTheScreenAdvancesAndOpensItsScreens() {
 		Screen.width = 640;
 		Screen.height = 360;
 		Status.currentlevel = 2;
@@ -181,6 +187,17 @@ public class JobTests {
 		Assert.Equal(3, PlayerPrefs.GetInt(GameEnums.TotalUnlockedMissions));
 		Assert.Equal(new[] { "7", "300", "900", "50" }, Labels());
 
+		Scenes();
+		Host.Tap("RetryBtn");
+		Assert.Equal("level2", Scenes());
+		Assert.Equal(2, Status.currentlevel);
+
+		Open("GameWin");
+		Scenes();
+		Host.Tap("NextLevelBtn");
+		Assert.Equal("Loading level3", Scenes());
+
+		Open("GameWin");
 		Host.Tap("HomeBtn");
 		Assert.Equal("MenuPage", Host.scene);
 	}
