@@ -67,7 +67,7 @@ public class MissionSelectPage1 : MonoBehaviour {
         	RaycastHit hit;
          	if (Physics.Raycast (ray, out hit)) 
 			{
-				// Objects named level1 to level12 respond to taps, only when the level number is
+				// Objects named level1 to level12 respond to taps, but only when the level number is
 				// within the unlocked count.
 				for(int i=1;i<=totalMissions;i++)
 				{
