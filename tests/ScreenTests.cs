@@ -8,14 +8,14 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job of shared/JOBS.md, through the scenes, taps and frames of the start (Host), then
-/// the rules that the jobs rest on.
+/// One test a screen, through the scenes, taps and frames of the start (Host), then
+/// the rules that the screens rest on.
 /// </summary>
-public class JobTests {
+public class ScreenTests {
 
 	StringWriter output = new StringWriter();
 
-	public JobTests() {
+	public ScreenTests() {
 		PlayerPrefs.DeleteAll();
 		GoogleIAB.owned.Clear();
 		Application.requestedLevel = null;
